@@ -1,0 +1,79 @@
+/*
+ * Plays this object's first AudioSource and, each frame, scales its volume by the parent's z
+ * rotation. The volume fades in between 335 and 355 degrees, stays full from 355 through 10, fades
+ * out by 25, and is silent in between.
+ */
+using UnityEngine;
+
+public class FadeSoundScript : MonoBehaviour {
+
+	public string soundToFade = string.Empty;
+	AudioSource[] audioSources;
+	AudioSource audio;
+	float volume;
+	bool killed;
+	float originalVolume;
+	
+	// Use this for initialization
+	void Start () {
+	
+		audioSources = GetComponents<AudioSource>();
+		for ( int i = 0; i < audioSources.Length; i++ ) {
+			audio = audioSources[i];
+			if ( string.Equals ( audio.clip.name, soundToFade)  ) {
+				// The base volume is captured once so that later scaling is always relative to the
+				// inspector value.
+				if ( originalVolume == 0.0f ) {
+					originalVolume = audio.volume;
+				}
+				volume = originalVolume;
+				float newVolume = GetNewVolume();
+				audio.volume = newVolume;
+			}
+			audio.Play();
+			break;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if ( audio == null) {
+			return;	
+		}
+		
+		if ( killed ) {
+			return;	
+		}
+		
+		float newVolume = GetNewVolume();
+		audio.volume = newVolume;
+		
+	}
+	
+	float GetNewVolume(){
+		
+		float z = gameObject.transform.parent.transform.rotation.eulerAngles.z;
+		float gapStart = 335.0f;
+		float gapEnd = 355.0f;
+		float gapStart2 = 10.0f;
+		float gapEnd2 = 25.0f;
+		float nv = 0.0f;
+		float mult = 0.0f;
+		// For example, z = 345 gives 1 - 10/20 = 0.5, and z = 17.5 gives 7.5/15 = 0.5.
+		if ( z > gapStart && z < gapEnd ) {
+			
+			mult = 1.0f-((gapEnd-z)/(gapEnd-gapStart));
+			
+		} else if ( z > gapStart2 && z < gapEnd2 ) {
+			mult = ((gapEnd2-z)/(gapEnd2-gapStart2));
+			
+		} else if ( z >= gapEnd || z <= gapStart2 ) {
+			mult = 1.0f;	
+		}
+		
+		nv = mult * volume;
+		
+		return nv;
+	}
+}

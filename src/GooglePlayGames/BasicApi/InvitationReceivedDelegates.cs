@@ -1,0 +1,11 @@
+/*
+ * Delegate receiving an Invitation and whether to accept it automatically.
+ */
+using GooglePlayGames.BasicApi.Multiplayer;
+
+
+namespace GooglePlayGames.BasicApi
+{
+    public delegate void InvitationReceivedDelegate(Invitation invitation,
+        bool shouldAutoAccept);
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ObstaclesPoolScript : MonoBehaviour
+{
+		void Awake ()
+		{
+				DontDestroyOnLoad (transform.gameObject);
+		}
+}
