@@ -59,7 +59,7 @@ public class YarnScript : MonoBehaviour
 				Invoke ("Destroy", 0.01f);	
 			}
 		}
-		else if (currentStep <= steps) {
+		else if (currentStep < steps) {
 			currentStep += 1;
 
 			transform.position = new Vector3 (transform.position.x, startYpos + incrementY * currentStep, transform.position.z);
