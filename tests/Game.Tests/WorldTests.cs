@@ -91,4 +91,75 @@ public class WorldTests : PlayerTest {
 		Frames(12);
 		Assert.NotSame(set, Assert.Single(Children(elements)));
 	}
+
+	[Theory]
+	[InlineData("02", 28, 3)]
+	[InlineData("05", 332, 4)]
+	[InlineData("03", 0, 90)]
+	public void ObstaclesGoBackToThePoolWhenTheyLeaveTheViewOrIdleOut(string number, float angle, int frames) {
+		InGame("");
+		GameObject obstacle = GeneralScript.instance.GetGameObject(number);
+		obstacle.transform.parent = Object.FindObjectOfType<GameController>().obstaclesElements.transform;
+		obstacle.transform.rotation = Quaternion.Euler(0, 0, angle);
+		obstacle.SetActive(true);
+		Frames(frames - 1);
+		Assert.True(obstacle.activeInHierarchy);
+		Frames(1);
+		Assert.False(obstacle.activeInHierarchy);
+		Assert.Equal(GeneralScript.instance.obstaclesPool.transform, obstacle.transform.parent);
+	}
+
+	[Fact]
+	public void SpawnersAndRandomizersTakeTheirAlternativeAboutHalfTheTime() {
+		InGame("");
+		int alternatives = 0, swaps = 0;
+		for (int i = 0; i < 40; i++) {
+			GameObject spawning = (GameObject)Object.Instantiate(Resources.Load("ObstacleSets/ObstacleSet6"));
+			GameObject randomizing = (GameObject)Object.Instantiate(Resources.Load("ObstacleSets/ObstacleSet1"));
+			Frames(2);
+			alternatives += Children(spawning).Count(g => g.name == "Obstacle02(Clone)");
+			swaps += Children(randomizing).Count(g => g.name == "Obstacle02(Clone)");
+			GameObject[] placed = Children(spawning).Concat(Children(randomizing)).Where(g => !g.name.StartsWith("placeholder")).ToArray();
+			Assert.Equal(3, placed.Length);
+			foreach (GameObject go in placed) {
+				go.transform.parent = GeneralScript.instance.obstaclesPool.transform;
+				go.SetActive(false);
+			}
+			Object.Destroy(spawning);
+			Object.Destroy(randomizing);
+		}
+		Assert.InRange(alternatives, 12, 28);
+		Assert.InRange(swaps, 12, 28);
+	}
+
+	[Theory]
+	[InlineData(0, 345, 0.25f)]
+	[InlineData(0, 5, 0.5f)]
+	[InlineData(0, 17.5f, 0.25f)]
+	[InlineData(0, 330, 0)]
+	[InlineData(1, 340, 0.4f)]
+	[InlineData(1, 0, 0.8f)]
+	[InlineData(1, 17.5f, 0.4f)]
+	[InlineData(1, 100, 0)]
+	public void SoundsFollowTheAngleOfTheirParent(int child, float angle, float volume) {
+		InGame("");
+		GlobalManager.baseRotationSpeed = 0;
+		GameObject parent = child == 0 ? GeneralScript.instance.GetAnimObject() : GeneralScript.instance.GetGameObject("07");
+		parent.transform.rotation = Quaternion.Euler(0, 0, angle);
+		parent.SetActive(true);
+		Frames(4);
+		AudioSource source = parent.transform.GetChild(child).GetComponent<AudioSource>();
+		Assert.True(source.isPlaying);
+		Assert.Equal(volume, source.volume, 3);
+	}
+
+	[Fact]
+	public void RenderingHelpersSetTheSortingLayerAndTheSprite() {
+		Assert.DoesNotContain("no receiver", Play("wait 2; send BotPlay Go"));
+		Assert.NotNull(Object.FindObjectOfType<MountainsScript>());
+		InGame("");
+		Assert.Equal("Foreground", Find<Renderer>("particles").sortingLayerName);
+		Assert.Equal(10, Find<Renderer>("particles").sortingOrder);
+		Assert.Equal("sheepIcon", Find<SpriteRenderer>("icon").sprite.name);
+	}
 }
