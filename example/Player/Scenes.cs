@@ -27,21 +27,11 @@ public static class Scenes {
 
 		// Unity prefabs cannot point at a scene object: the pieces ask a GameController on a prefab.
 		GameController controller = Engine.Asset(Make("GameController")).AddComponent<GameController>();
-		GameObject bush = Make("Bush");
-		bush.AddComponent<BushScript>();
-		Resources.Add("ScenarioElements/Bush", bush);
-		GameObject fenceBack = Make("FenceBack");
-		fenceBack.AddComponent<FenceBackScript>().gameController = controller;
-		Resources.Add("ScenarioElements/FenceBack", fenceBack);
-		GameObject fenceFront = Make("FenceFront");
-		fenceFront.AddComponent<FenceFrontScript>().gameController = controller;
-		Resources.Add("ScenarioElements/FenceFront", fenceFront);
-		GameObject grassBack = Make("GrassBack");
-		grassBack.AddComponent<GrassBackScript>().gameController = controller;
-		Resources.Add("ScenarioElements/GrassBack", grassBack);
-		GameObject grassFront = Make("GrassFront");
-		grassFront.AddComponent<GrassFrontScript>().gameController = controller;
-		Resources.Add("ScenarioElements/GrassFront", grassFront);
+		Scenery<BushScript>("Bush", bush => { });
+		Scenery<FenceBackScript>("FenceBack", fence => fence.gameController = controller);
+		Scenery<FenceFrontScript>("FenceFront", fence => fence.gameController = controller);
+		Scenery<GrassBackScript>("GrassBack", grass => grass.gameController = controller);
+		Scenery<GrassFrontScript>("GrassFront", grass => grass.gameController = controller);
 		for (int i = 1; i <= 12; i++) {
 			GameObject anim = Make("bkgAnim" + i);
 			anim.AddComponent<BushScript>();
@@ -51,9 +41,7 @@ public static class Scenes {
 			Resources.Add("ScenarioElements/bkgAnim" + i, anim);
 		}
 		for (int i = 1; i <= 4; i++) {
-			GameObject cloud = Make("bkgCloud" + i);
-			cloud.AddComponent<CloudScript>();
-			Resources.Add("ScenarioElements/bkgCloud" + i, cloud);
+			Scenery<CloudScript>("bkgCloud" + i, cloud => { });
 		}
 
 		// Set i: obstacle i (a round of 21), half the time 02 in every third set, then four yarns.
@@ -106,6 +94,12 @@ public static class Scenes {
 			Clip(sound, "enable", 0.1f, "PlaySound", "bark");
 		}
 		return root;
+	}
+
+	static void Scenery<T>(string name, System.Action<T> wire) where T : Component, new() {
+		GameObject piece = Make(name);
+		wire(piece.AddComponent<T>());
+		Resources.Add("ScenarioElements/" + name, piece);
 	}
 
 	static void SplashScene() {
