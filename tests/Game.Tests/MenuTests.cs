@@ -63,6 +63,4 @@ public class MenuTests : PlayerTest {
 		Assert.DoesNotContain("Banner", log);
 		Assert.DoesNotContain("exception", log);
 	}
-
-	protected static int Count(string log, string line) => log.Split(line).Length - 1;
 }

@@ -22,6 +22,17 @@ public abstract class PlayerTest {
 
 	protected static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
+	/// <summary>Places a pooled object as a spawner does: under the sets, at the world's centre and the angle, active.</summary>
+	protected static GameObject Place(GameObject pooled, float angle) {
+		pooled.transform.parent = Object.FindObjectOfType<GameController>().obstaclesElements.transform;
+		pooled.transform.position = new Vector3(0, -32.8f, 0);
+		pooled.transform.rotation = Quaternion.Euler(0, 0, angle);
+		pooled.SetActive(true);
+		return pooled;
+	}
+
+	protected static int Count(string log, string line) => log.Split(line).Length - 1;
+
 	protected static GameObject[] Children(GameObject parent) =>
 		Enumerable.Range(0, parent.transform.childCount).Select(i => parent.transform.GetChild(i).gameObject).ToArray();
 

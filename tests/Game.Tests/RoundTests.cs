@@ -17,7 +17,7 @@ public class RoundTests : PlayerTest {
 	public void YarnCountsOnceAtContactAndScoresWhenItReachesTheTray() {
 		string log = InGame("wait 1.4; hit Yarn; hit Yarn");
 		GameObject yarn = GameObject.Find("Yarn1(Clone)");
-		Assert.Equal(1, log.Split("play Yarn1(Clone): yarn").Length - 1);
+		Assert.Equal(1, Count(log, "play Yarn1(Clone): yarn"));
 		Assert.Contains("HiScore=1", File.ReadAllText(prefs));
 		Assert.Equal("0", Find<Text>("score").text);
 		Frames(21);
@@ -27,10 +27,7 @@ public class RoundTests : PlayerTest {
 		Frames(1);
 		Assert.False(yarn.activeInHierarchy);
 		Assert.Equal(GeneralScript.instance.obstaclesPool.transform, yarn.transform.parent);
-		GameObject untouched = GeneralScript.instance.GetGameObject("Yarn2");
-		untouched.transform.parent = Object.FindObjectOfType<GameController>().obstaclesElements.transform;
-		untouched.transform.rotation = Quaternion.Euler(0, 0, 29.5f);
-		untouched.SetActive(true);
+		GameObject untouched = Place(GeneralScript.instance.GetGameObject("Yarn2"), 29.5f);
 		Frames(2);
 		Assert.False(untouched.activeInHierarchy);
 		Assert.Equal(GeneralScript.instance.obstaclesPool.transform, untouched.transform.parent);
@@ -43,10 +40,7 @@ public class RoundTests : PlayerTest {
 	public void YarnFliesToTheTraySpotOfItsNumberAndAspect(string aspect, string kind, float y, float angle) {
 		InGame("");
 		GeneralScript.instance.deviceAspect = aspect;
-		GameObject yarn = GeneralScript.instance.GetGameObject(kind);
-		yarn.transform.position = new Vector3(0, -32.8f, 0);
-		yarn.transform.rotation = Quaternion.Euler(0, 0, 5);
-		yarn.SetActive(true);
+		GameObject yarn = Place(GeneralScript.instance.GetGameObject(kind), 5);
 		yarn.SendMessage("OnTriggerEnter2D", null);
 		Frames(20);
 		Assert.Equal(y, yarn.transform.position.y, 3);
@@ -102,7 +96,7 @@ public class RoundTests : PlayerTest {
 		Transform menu = GameObject.Find("menu").transform;
 		Assert.Equal(new Vector3(x, -0.4f, 0).ToString(), menu.position.ToString());
 		Assert.Equal(scale, menu.localScale.x);
-		Assert.Equal(1, log.Split("trigger transition: showTransition").Length - 1);
+		Assert.Equal(1, Count(log, "trigger transition: showTransition"));
 		Assert.Contains("Everyplay.ShowSharingModal", log);
 		GameObject hit = GlobalManager.objectHit.transform.parent.gameObject;
 		GameObject elements = Object.FindObjectOfType<GameController>().obstaclesElements;

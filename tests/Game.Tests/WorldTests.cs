@@ -98,10 +98,7 @@ public class WorldTests : PlayerTest {
 	[InlineData("03", 0, 90)]
 	public void ObstaclesGoBackToThePoolWhenTheyLeaveTheViewOrIdleOut(string number, float angle, int frames) {
 		InGame("");
-		GameObject obstacle = GeneralScript.instance.GetGameObject(number);
-		obstacle.transform.parent = Object.FindObjectOfType<GameController>().obstaclesElements.transform;
-		obstacle.transform.rotation = Quaternion.Euler(0, 0, angle);
-		obstacle.SetActive(true);
+		GameObject obstacle = Place(GeneralScript.instance.GetGameObject(number), angle);
 		Frames(frames - 1);
 		Assert.True(obstacle.activeInHierarchy);
 		Frames(1);
@@ -144,9 +141,7 @@ public class WorldTests : PlayerTest {
 	public void SoundsFollowTheAngleOfTheirParent(int child, float angle, float volume) {
 		InGame("");
 		GlobalManager.baseRotationSpeed = 0;
-		GameObject parent = child == 0 ? GeneralScript.instance.GetAnimObject() : GeneralScript.instance.GetGameObject("07");
-		parent.transform.rotation = Quaternion.Euler(0, 0, angle);
-		parent.SetActive(true);
+		GameObject parent = Place(child == 0 ? GeneralScript.instance.GetAnimObject() : GeneralScript.instance.GetGameObject("07"), angle);
 		Frames(4);
 		AudioSource source = parent.transform.GetChild(child).GetComponent<AudioSource>();
 		Assert.True(source.isPlaying);
