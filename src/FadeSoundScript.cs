@@ -1,7 +1,7 @@
 /*
- * Plays this object's first AudioSource and, each frame, scales its volume by the parent's z
- * rotation. The volume fades in between 335 and 355 degrees, stays full from 355 through 10, fades
- * out by 25, and is silent in between.
+ * Plays this object's AudioSource whose clip is named soundToFade and, each frame, scales its
+ * volume by the parent's z rotation. The volume fades in between 335 and 355 degrees, stays full
+ * from 355 through 10, fades out by 25, and is silent in between.
  */
 using UnityEngine;
 
@@ -19,8 +19,8 @@ public class FadeSoundScript : MonoBehaviour {
 	
 		audioSources = GetComponents<AudioSource>();
 		for ( int i = 0; i < audioSources.Length; i++ ) {
-			audio = audioSources[i];
-			if ( string.Equals ( audio.clip.name, soundToFade)  ) {
+			if ( string.Equals ( audioSources[i].clip.name, soundToFade)  ) {
+				audio = audioSources[i];
 				// The base volume is captured once so that later scaling is always relative to the
 				// inspector value.
 				if ( originalVolume == 0.0f ) {
@@ -29,9 +29,9 @@ public class FadeSoundScript : MonoBehaviour {
 				volume = originalVolume;
 				float newVolume = GetNewVolume();
 				audio.volume = newVolume;
+				audio.Play();
+				break;
 			}
-			audio.Play();
-			break;
 		}
 	}
 	
