@@ -461,7 +461,7 @@ public class GeneralScript : MonoBehaviour {
 	}
 
 	//Random anim
-	private int lastAnim = -1;
+	private GameObject lastAnim = null;
 
 	public GameObject GetAnimObject() {
 
@@ -491,12 +491,12 @@ public class GeneralScript : MonoBehaviour {
 			int randomIndex = Random.Range(randomMin, randomMax + 1);
 
 			int tries = 0;
-			while(randomIndex == lastAnim && tries < 5) {
+			while(availableAnims[randomIndex-1] == lastAnim && tries < 5) {
 				tries++;
 				randomIndex = Random.Range(randomMin, randomMax + 1);
 			}
 
-			lastAnim = randomIndex;
+			lastAnim = availableAnims[randomIndex-1];
 
 			returnGO = availableAnims[randomIndex-1];
 
