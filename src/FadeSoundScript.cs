@@ -54,26 +54,26 @@ public class FadeSoundScript : MonoBehaviour {
 	float GetNewVolume(){
 		
 		float z = gameObject.transform.parent.transform.rotation.eulerAngles.z;
-		float gapStart = 335.0f;
-		float gapEnd = 355.0f;
-		float gapStart2 = 10.0f;
-		float gapEnd2 = 25.0f;
-		float nv = 0.0f;
-		float mult = 0.0f;
+		float leftStartPoint = 335.0f;
+		float leftEndPoint = 355.0f;
+		float rightStartPoint = 10.0f;
+		float rightEndPoint = 25.0f;
+		float volumeToUse = 0.0f;
+		float percentageOfVolumeToUse = 0.0f;
 		// For example, z = 345 gives 1 - 10/20 = 0.5, and z = 17.5 gives 7.5/15 = 0.5.
-		if ( z > gapStart && z < gapEnd ) {
+		if ( z > leftStartPoint && z < leftEndPoint ) {
 			
-			mult = 1.0f-((gapEnd-z)/(gapEnd-gapStart));
+			percentageOfVolumeToUse = 1.0f-((leftEndPoint-z)/(leftEndPoint-leftStartPoint));
 			
-		} else if ( z > gapStart2 && z < gapEnd2 ) {
-			mult = ((gapEnd2-z)/(gapEnd2-gapStart2));
+		} else if ( z > rightStartPoint && z < rightEndPoint ) {
+			percentageOfVolumeToUse = ((rightEndPoint-z)/(rightEndPoint-rightStartPoint));
 			
-		} else if ( z >= gapEnd || z <= gapStart2 ) {
-			mult = 1.0f;	
+		} else if ( z >= leftEndPoint || z <= rightStartPoint ) {
+			percentageOfVolumeToUse = 1.0f;	
 		}
 		
-		nv = mult * volume;
+		volumeToUse = percentageOfVolumeToUse * volume;
 		
-		return nv;
+		return volumeToUse;
 	}
 }
