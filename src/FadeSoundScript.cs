@@ -27,8 +27,7 @@ public class FadeSoundScript : MonoBehaviour {
 					originalVolume = audio.volume;
 				}
 				volume = originalVolume;
-				float newVolume = GetNewVolume();
-				audio.volume = newVolume;
+				audio.volume = GetNewVolume();
 				audio.Play();
 				break;
 			}
@@ -46,8 +45,7 @@ public class FadeSoundScript : MonoBehaviour {
 			return;	
 		}
 		
-		float newVolume = GetNewVolume();
-		audio.volume = newVolume;
+		audio.volume = GetNewVolume();
 		
 	}
 	
@@ -58,7 +56,6 @@ public class FadeSoundScript : MonoBehaviour {
 		float leftEndPoint = 355.0f;
 		float rightStartPoint = 10.0f;
 		float rightEndPoint = 25.0f;
-		float volumeToUse = 0.0f;
 		float percentageOfVolumeToUse = 0.0f;
 		// For example, z = 345 gives 1 - 10/20 = 0.5, and z = 17.5 gives 7.5/15 = 0.5.
 		if ( z > leftStartPoint && z < leftEndPoint ) {
@@ -72,8 +69,6 @@ public class FadeSoundScript : MonoBehaviour {
 			percentageOfVolumeToUse = 1.0f;	
 		}
 		
-		volumeToUse = percentageOfVolumeToUse * volume;
-		
-		return volumeToUse;
+		return percentageOfVolumeToUse * volume;
 	}
 }

@@ -27,8 +27,7 @@ public class PlaySoundScript : MonoBehaviour
 								volume = originalVolume;
 								if (shouldFadeSound) {
 
-										float newVolume = GetNewVolume ();
-										audio.volume = newVolume;
+										audio.volume = GetNewVolume ();
 								}
 
 								audio.Play ();
@@ -48,8 +47,7 @@ public class PlaySoundScript : MonoBehaviour
 				if (killed)
 						return;
 
-				float newVolume = GetNewVolume ();
-				audio.volume = newVolume;
+				audio.volume = GetNewVolume ();
 		}
 
 		private float GetNewVolume ()
@@ -60,7 +58,6 @@ public class PlaySoundScript : MonoBehaviour
 				float leftEndPoint = 355;
 				float rightStartPoint = 10;
 				float rightEndPoint = 25;
-				float volumeToUse = 0f;
 				float percentageOfVolumeToUse = 0f;
 
 				if (rotation > leftStartPoint && rotation < leftEndPoint) {
@@ -71,9 +68,7 @@ public class PlaySoundScript : MonoBehaviour
 						percentageOfVolumeToUse = 1.0f;
 				}
 
-				volumeToUse = percentageOfVolumeToUse * volume;
-
-				return volumeToUse;
+				return percentageOfVolumeToUse * volume;
 		}
 
 
