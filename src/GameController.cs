@@ -118,15 +118,15 @@ public class GameController : MonoBehaviour {
 	}
 
 	void DeployAnimAtAngle(float angle) {
-		GameObject cloudClone = GeneralScript.instance.GetAnimObject();
-		cloudClone.transform.parent = bushElements.transform;
+		GameObject animClone = GeneralScript.instance.GetAnimObject();
+		animClone.transform.parent = bushElements.transform;
 		
 		Vector3 pos = new Vector3(0, -32.8f, 0);
 		Quaternion rot = Quaternion.Euler(0, 0, angle);
 		
-		cloudClone.transform.position = pos; 
-		cloudClone.transform.rotation = rot; 
-		cloudClone.SetActive (true);
+		animClone.transform.position = pos; 
+		animClone.transform.rotation = rot; 
+		animClone.SetActive (true);
 	}
 	
 	IEnumerator SpawnBushAlternative() {
