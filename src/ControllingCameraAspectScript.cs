@@ -11,11 +11,11 @@ public class ControllingCameraAspectScript : MonoBehaviour {
         QualitySettings.vSyncCount = 2;
 
 
-        float deviceRatio = (float)Screen.width / (float)Screen.height;
+        float deviceRatio = (float)Screen.width / Screen.height;
         // For example, 2048x1536 gives 1.3333, which rounds to 1.33 and matches ipadRatio, so
         // ortho becomes 8. A 1.5 ratio matches iphone4Ratio and gives 7.1; any other ratio keeps
         // 6.
-        float rD2 = Mathf.Round(deviceRatio * 100) / 100;
+        float roundedRatio = Mathf.Round(deviceRatio * 100) / 100;
 
 
         float ortho = 6;
@@ -23,9 +23,9 @@ public class ControllingCameraAspectScript : MonoBehaviour {
         float ipadRatio = Mathf.Round(1600f / 1200f * 100) / 100; 
         float iphone4Ratio = Mathf.Round(1440f / 960f * 100) / 100;
 
-        if ( rD2 == ipadRatio ) {
+        if ( roundedRatio == ipadRatio ) {
             ortho = 8;
-        } else if ( rD2 == iphone4Ratio ) {
+        } else if ( roundedRatio == iphone4Ratio ) {
             ortho = 7.1f; 
         }
 		
@@ -33,9 +33,9 @@ public class ControllingCameraAspectScript : MonoBehaviour {
 			GeneralScript.instance.deviceAspect = "general";
 			
 			
-			if ( rD2 == ipadRatio ) {
+			if ( roundedRatio == ipadRatio ) {
 				GeneralScript.instance.deviceAspect = "ipad";
-			} else if ( rD2 == iphone4Ratio ) {
+			} else if ( roundedRatio == iphone4Ratio ) {
 				GeneralScript.instance.deviceAspect = "iphone4";	
 			}
 		}
