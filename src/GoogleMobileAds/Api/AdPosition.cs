@@ -1,11 +1,6 @@
 /*
  * Lists where a banner may sit on screen: the top or bottom edge, or one of the four corners.
  */
-#region
-
-
-#endregion
-
 namespace GoogleMobileAds.Api
 {
     /// <summary>

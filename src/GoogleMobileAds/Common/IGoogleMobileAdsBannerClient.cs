@@ -1,8 +1,3 @@
-#region
-
-
-#endregion
-
 namespace GoogleMobileAds.Common
 {
     // This interface will be called by the Mono front-end.
